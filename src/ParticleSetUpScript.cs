@@ -1,0 +1,12 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no behaviour.
+/// </summary>
+public class ParticleSetUpScript : MonoBehaviour 
+{
+	void Start () 
+	{
+		
+	}
+}
