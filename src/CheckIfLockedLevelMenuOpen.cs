@@ -12,7 +12,7 @@ public class CheckIfLockedLevelMenuOpen : MonoBehaviour
     {
         if (Input.GetButtonDown("Cancel"))
         {
-            if (!AdMobBannerManager.buyAdMobPanelOpen)
+            if (!ShowInAppScreen.buyMenuOpen)
             {
                 if (ShowHideDifficultyMenu.lockedLevelMenuOpen)
                 {

@@ -17,7 +17,7 @@ public class GameManager : MonoBehaviour {
         {
             print("AdMob Banner hase been Instantiated");
             // The clone is created at the root of the scene and is not parented here.
-            Instantiate(adMobBanner);
+            DontDestroyOnLoad(Instantiate(adMobBanner));
         }
     }
 }

@@ -45,6 +45,7 @@ public class Loader : MonoBehaviour {
 		EventManager.onLoadLevelMenu += LoadLevelMenu;
 		EventManager.onSetPauseAfterReload += OnSetPauseAfterReload;
 		EventManager.onLoadMainMenu += LoadManinMenu;
+		EventManager.onReloadAfterSec += ReloadAfterSec;
 	}
 	void OnDisable()
 	{
@@ -55,6 +56,7 @@ public class Loader : MonoBehaviour {
 		EventManager.onLoadLevelMenu -= LoadLevelMenu;
 		EventManager.onSetPauseAfterReload -= OnSetPauseAfterReload;
 		EventManager.onLoadMainMenu -= LoadManinMenu;
+		EventManager.onReloadAfterSec -= ReloadAfterSec;
 	}
 	/// <summary>
 	/// Ignored while a load is in progress so the running coroutine's target index cannot change
@@ -113,6 +115,14 @@ public class Loader : MonoBehaviour {
 				StartCoroutine (LoadNewScene (sceneLoader));
 			}
 		}
+	}
+	void ReloadAfterSec(float time)
+	{
+		Invoke ("QuickReload", time);
+	}
+	void QuickReload()
+	{
+		EventManager.OnLevelReload (true);
 	}
 	public void LoadManinMenu(bool animation)
 	{

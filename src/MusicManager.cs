@@ -71,6 +71,7 @@ public class MusicManager : MonoBehaviour
 	void PlayMusic()
 	{
 		musicSource.clip = music;
+		SetMusicVolume (musicOnOff);
 		musicSource.Play ();
 	}
 	void SetMusicVolume(bool musicOnOff)

@@ -15,7 +15,7 @@ public class OptimizeManager : MonoBehaviour {
 
         // The second condition always holds when the first one does.
         if (oldObject == null && oldObject != this.gameObject) {
-            Instantiate(prefabObjcet);
+            DontDestroyOnLoad(Instantiate(prefabObjcet));
         }
 	}
 }

@@ -13,7 +13,7 @@ public class OptimizeManagerMusic : MonoBehaviour {
 			// Music manager is only created in scenes 2 and 3, the main and level menus, when no
 			// tagged instance already exists.
 			if (scene == 2 || scene == 3) {
-				Instantiate(prefabObjcet);
+				DontDestroyOnLoad(Instantiate(prefabObjcet));
 			}
 		}
 	}

@@ -4,7 +4,7 @@ using UnityEngine;
 /// Plays every AnimationObjectsScript found among the children at once; the list is collected a
 /// single time in Awake.
 /// </summary>
-public class PlayBloodObjectsParticles : MonoBehaviour, IAnimated
+public class PlayBloodObjectsParticles : MonoBehaviour, IDeath
 {
     public int currenAnimationNumber;
     AnimationObjectsScript[] allBloods;

@@ -50,6 +50,7 @@ public class ShowInAppScreen : MonoBehaviour {
 	/// Also hides the bought panel so it is not left showing on the next open.
 	/// </summary>
 	public void HideScreen() {
+		buyMenuOpen = false;
 		if (inAppScreen.activeSelf) {
 			inAppScreen.SetActive(false);
 		}

@@ -38,7 +38,7 @@ public class ShowPanelsUI : MonoBehaviour {
 		// Ignored while the ad purchase panel is open. With the locked-level panel open, the press
 		// goes through the difficulty menu event, which only closes that panel.
 		if (Input.GetButtonDown ("Cancel")) {
-			if (!AdMobBannerManager.buyAdMobPanelOpen) {
+			if (!ShowInAppScreen.buyMenuOpen) {
 				if (ShowHideDifficultyMenu.lockedLevelMenuOpen) {
 					EventManager.OnDifficultyMenu (true);
 				} else {

@@ -1,0 +1,6 @@
+/// <summary>
+/// A menu animation that its screen starts.
+/// </summary>
+public interface IAnimatedUI {
+	void PlayAnimation();
+}
