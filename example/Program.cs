@@ -163,7 +163,7 @@ static class Program
                 case Scrollbar bar: s.Append(Format(" bar size={0:F2} value={1:F2}", bar.size, bar.value)); break;
                 case Button button: s.Append(button.interactable ? "" : " not-interactable"); s.Append(off); break;
                 case AudioSource a:
-                    s.Append(" sound=" + (a.clip != null ? a.clip.name : "none") + (a.isPlaying ? " playing" : " stopped")
+                    s.Append(" sound=" + (a.clip != null ? a.clip.name : "none") + (a.isPlaying ? " playing" : a.isPaused ? " paused" : " stopped")
                         + Format(" vol={0:F2} pitch={1:F2}", a.volume, a.pitch) + off);
                     break;
                 case TextMesh mesh: s.Append(" text3d=\"" + mesh.text + "\"" + Tint(mesh.color)); break;

@@ -34,6 +34,7 @@ namespace UnityEngine
 
         public float volume { get { return level; } set { level = Mathf.Clamp01(value); } }
         public bool isPlaying { get { return playing && !paused; } }
+        internal bool isPaused { get { return playing && paused; } }
 
         public void Play()
         {
