@@ -177,6 +177,7 @@ static class Program
         if (go.tag == "Player" || go.GetComponent<Renderer>() != null || go.GetComponent<IVisualizable>() != null
             || go.GetComponent<PlatformMove>() != null)
             s.Append(" at " + go.transform.position);
+        if (go.GetComponent<RotateObject>() != null) s.Append(" rotation=" + go.transform.rotation.eulerAngles);
         if (go.GetComponent<IAnimatedUI>() != null)
             s.Append(" pos=" + go.transform.localPosition + " scale=" + go.transform.localScale + " rotation=" + go.transform.rotation.eulerAngles);
         return s.ToString();

@@ -7,7 +7,8 @@ public class JobLevelTests
     public void DeathPlaysItsEffectAndReloadsTheLevelForTheNextAttempt()
     {
         string output = GameRun.Play(GameRun.ToLevelMenu + GameRun.PlayLevel(8)
-            + "move 30\nevent OnPickUpStar 30 0 0\nmove 57\nshow\nevent OnPlayerDeath 1\ntouch 1\nwait 0.3\nshow\nwait 1.5\nshow\n");
+            + "move 30\nevent OnPickUpStar 30 0 0\nmove 57\nshow\nevent OnPlayerDeath 1\ntouch 1\nwait 0.3\nshow\nwait 1.5\nshow\n"
+            + "move 70\nwait 0.1\nshow\n");
         string before = output.After("show");
         Assert.Contains("Attempt text=\"1\"", before);
         Assert.Matches("HudStar1 image=star_on\n", before);
@@ -24,6 +25,7 @@ public class JobLevelTests
         Assert.Contains("RecordMarker(Clone) shown at (57.00, 0.00, 1.00)", reloaded);
         Assert.Contains("RecordBar bar size=0.28", reloaded);
         Assert.Contains("Music(Clone) sound=level_music playing vol=1.00", reloaded);
+        Assert.Contains("NewRecordText shown", output.After("show", 4));
     }
 
     [Fact]
@@ -90,23 +92,29 @@ public class JobLevelTests
     public void PauseMenuGatesTheNextSectorAndLeavesForTheMainMenu()
     {
         string output = GameRun.Play(GameRun.ToLevelMenu + GameRun.PlayLevel(10) + "touch 1\nwait 0.1\nevent OnPauseGame true\ntouch 0\nwait 0.1\n"
-            + "click NextLevelButton LoadNextLevelDiffMenu\nshow\nclick MainMenuButton LoadMainMenu\nwait 1\nshow\n");
+            + "click NextLevelButton LoadNextLevelDiffMenu\nshow\nclick RestartButton RstartLevel\nwait 1\nshow\n"
+            + "event OnPauseGame true\nclick MainMenuButton LoadMainMenu\nwait 1\nshow\n");
         string paused = output.After("show");
         Assert.Contains("NextLevelMenu", paused);
         Assert.DoesNotContain("DifficultyScreen", paused);
         Assert.Contains("input=on", paused);
-        Assert.Contains("scene 2", output.After("show", 2));
+        Assert.Contains("scene 10", output.After("show", 2));
+        Assert.DoesNotContain("PauseMenu", output.After("show", 2));
+        Assert.Contains("scene 2", output.After("show", 3));
     }
 
     [Fact]
     public void ObjectsNearThePlayerRunAndFarOnesRest()
     {
-        string output = GameRun.Play(GameRun.ToLevelMenu + GameRun.PlayLevel(8) + "show\nmove 20\nwait 0.5\nshow\nmove 44\nwait 0.1\nshow\nmove 80\nwait 2.2\nshow\n");
-        Assert.Contains("Rotator at (25.00, 2.00, 0.00)", output.After("show"));
+        string output = GameRun.Play(GameRun.ToLevelMenu + GameRun.PlayLevel(8) + "show\nwait 0.5\nshow\nmove 20\nwait 0.5\nshow\n"
+            + "move 44\nwait 0.1\nshow\nmove 80\nwait 2.2\nshow\nwait 0.5\nshow\n");
         Assert.Contains("Waterfall sound=waterfall stopped", output.After("show"));
-        Assert.Contains("Waterfall sound=waterfall playing vol=0.17", output.After("show", 2));
-        Assert.Contains("Waterfall sound=waterfall playing vol=0.97", output.After("show", 3));
-        Assert.Contains("GunSound sound=gun_shot", output.After("show", 4));
+        Assert.NotEqual(output.After("show").Line("Rotator"), output.After("show", 2).Line("Rotator"));
+        Assert.Contains("Waterfall sound=waterfall playing vol=0.17", output.After("show", 3));
+        Assert.Contains("Waterfall sound=waterfall playing vol=0.97", output.After("show", 4));
+        Assert.Contains("GunSound sound=gun_shot", output.After("show", 5));
+        Assert.Contains("Spark(Clone) light=", output.After("show", 5));
+        Assert.Equal(output.After("show", 5).Line("Rotator"), output.After("show", 6).Line("Rotator"));
     }
 
     [Fact]

@@ -13,8 +13,9 @@ public class JobMenuTests
         Assert.Contains("scene 8", first.After("show", 2));
         Assert.Contains("PlayTutorial = 0", first.After("prefs"));
 
-        string second = GameRun.Play("wait 3\nshow\n", dir: dir);
-        Assert.Contains("scene 2", second.After("show"));
+        string second = GameRun.Play("wait 2.68\nshow\nwait 0.4\nshow\n", dir: dir);
+        Assert.Contains("scene 1", second.After("show"));
+        Assert.Contains("scene 2", second.After("show", 2));
     }
 
     [Fact]
