@@ -382,32 +382,47 @@ static class Scenes
         info.hardDifSprite = Sprite("difficulty_hard");
         info.insaneDifSprite = Sprite("difficulty_insane");
         info.noneDifSprite = Sprite("difficulty_none");
-        GameObject normal = UI("NormalInfo", screen);
-        info.normalStar1 = Image("NormalStar1", normal, "star_off");
-        info.normalStar2 = Image("NormalStar2", normal, "star_off");
-        info.normalStar3 = Image("NormalStar3", normal, "star_off");
-        info.normalStarBG = Image("NormalStarBG", normal, "stars_bg");
-        info.normalDifficult = Image("NormalDifficulty", normal);
-        GameObject hard = UI("HardInfo", screen);
-        info.hardStar1 = Image("HardStar1", hard, "star_off");
-        info.hardStar2 = Image("HardStar2", hard, "star_off");
-        info.hardStar3 = Image("HardStar3", hard, "star_off");
-        info.hardStarBG = Image("HardStarBG", hard, "stars_bg");
-        info.hardDifficult = Image("HardDifficulty", hard);
-        info.hardlocked = Image("HardLock", hard, "lock");
-        GameObject insane = UI("InsaneInfo", screen);
-        info.insaneStar1 = Image("InsaneStar1", insane, "star_off");
-        info.insaneStar2 = Image("InsaneStar2", insane, "star_off");
-        info.insaneStar3 = Image("InsaneStar3", insane, "star_off");
-        info.insaneStarBG = Image("InsaneStarBG", insane, "stars_bg");
-        info.insaneDifficult = Image("InsaneDifficulty", insane);
-        info.insanelocked = Image("InsaneLock", insane, "lock");
+        Image[] normal = DifficultyInfo(screen, "Normal");
+        info.normalStar1 = normal[0];
+        info.normalStar2 = normal[1];
+        info.normalStar3 = normal[2];
+        info.normalStarBG = normal[3];
+        info.normalDifficult = normal[4];
+        Image[] hard = DifficultyInfo(screen, "Hard");
+        info.hardStar1 = hard[0];
+        info.hardStar2 = hard[1];
+        info.hardStar3 = hard[2];
+        info.hardStarBG = hard[3];
+        info.hardDifficult = hard[4];
+        info.hardlocked = hard[5];
+        Image[] insane = DifficultyInfo(screen, "Insane");
+        info.insaneStar1 = insane[0];
+        info.insaneStar2 = insane[1];
+        info.insaneStar3 = insane[2];
+        info.insaneStarBG = insane[3];
+        info.insaneDifficult = insane[4];
+        info.insanelocked = insane[5];
 
         var showHide = control.AddComponent<ShowHideDifficultyMenu>();
         showHide._difficultyMenu = screen;
         showHide._lockedLevelsMenu = locked;
         control.AddComponent<UIPlayButtonSound>();
         return control;
+    }
+
+    // One difficulty's stars, star background, difficulty icon and (but for normal) lock in the
+    // chosen level's panel.
+    static Image[] DifficultyInfo(GameObject screen, string difficulty)
+    {
+        GameObject panel = UI(difficulty + "Info", screen);
+        var images = new List<Image>
+        {
+            Image(difficulty + "Star1", panel, "star_off"), Image(difficulty + "Star2", panel, "star_off"),
+            Image(difficulty + "Star3", panel, "star_off"), Image(difficulty + "StarBG", panel, "stars_bg"),
+            Image(difficulty + "Difficulty", panel),
+        };
+        if (difficulty != "Normal") images.Add(Image(difficulty + "Lock", panel, "lock"));
+        return images.ToArray();
     }
 
     static void Tutorial()
