@@ -327,7 +327,7 @@ namespace UnityEngine
             building++;
             try { builders[index](); }
             finally { building--; }
-            foreach (GameObject go in objects.Where(g => g.transform.root.gameObject.sceneHandle == index).ToArray())
+            foreach (GameObject go in objects.Where(g => !g.IsPrefab).ToArray())
                 foreach (Component c in go.components.ToArray()) Refresh(c);
             foreach (GameObject go in objects.Where(g => !g.IsPrefab && g.activeInHierarchy).ToArray())
                 foreach (MonoBehaviour mb in go.components.OfType<MonoBehaviour>().ToArray())
