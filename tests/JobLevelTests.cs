@@ -121,8 +121,9 @@ public class JobLevelTests
     public void ReloadTimingReloadsTwentyTimesAndShowsTheTime()
     {
         string output = GameRun.Play(GameRun.ToLevelMenu + GameRun.PlayLevel(8) + "event OnPauseGame true\nwait 0.1\n"
-            + "click ReloadTimingButton Reload20Times\nwait 2\nevent OnPauseGame true\nwait 0.1\nshow\n");
+            + "click ReloadTimingButton Reload20Times\nwait 2\nevent OnPauseGame true\nwait 0.1\nshow\nprefs\n");
         Assert.Contains("Reload time: 0.0", output);
+        Assert.Contains("Level8_0_Attempt = 20", output.After("prefs"));
         Assert.Matches("ReloadTime text=\"0\\.0[0-9]+\"", output.After("show"));
     }
 }
