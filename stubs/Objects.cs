@@ -26,7 +26,6 @@ namespace UnityEngine
         public static bool operator !=(Object a, Object b) { return !(a == b); }
         public override bool Equals(object other) { return other is Object o ? this == o : other == null && destroyed; }
         public override int GetHashCode() { return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this); }
-        public override string ToString() { return name; }
 
         public static T Instantiate<T>(T original) where T : Object
         {
@@ -207,7 +206,7 @@ namespace UnityEngine
             set { isEnabled = value; EngineHost.Refresh(this); }
         }
 
-        public bool isActiveAndEnabled { get { return live; } }
+        internal bool isActiveAndEnabled { get { return live; } }
     }
 
     public class MonoBehaviour : Behaviour

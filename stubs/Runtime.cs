@@ -148,7 +148,6 @@ namespace UnityEngine
 
         public static IEnumerable<KeyValuePair<string, object>> Entries { get { return values.OrderBy(e => e.Key, StringComparer.Ordinal); } }
 
-        public static bool HasKey(string key) { return values.ContainsKey(key); }
         public static int GetInt(string key, int defaultValue = 0) { return values.TryGetValue(key, out object v) && v is int i ? i : defaultValue; }
         public static float GetFloat(string key, float defaultValue = 0f)
         {

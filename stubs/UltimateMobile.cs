@@ -234,7 +234,6 @@ public class UM_BillingConnectionResult
 public class UM_PurchaseResult
 {
     public bool isSuccess;
-    public string productId;
 }
 
 public static class UM_InAppPurchaseManager
@@ -273,7 +272,7 @@ public class UM_InAppClient
         {
             bool paid = IsConnected && owned.Contains(productId);
             Debug.Log("Billing: purchase of " + productId + (paid ? " succeeded" : " failed, not paid"));
-            OnPurchaseFinished?.Invoke(new UM_PurchaseResult { isSuccess = paid, productId = productId });
+            OnPurchaseFinished?.Invoke(new UM_PurchaseResult { isSuccess = paid });
         });
     }
 
