@@ -69,8 +69,6 @@ namespace UnityEngine
             EngineHost.objects.Add(this);
         }
 
-        public GameObject() : this("New Game Object") { }
-
         public bool activeSelf { get { return active; } }
 
         public bool activeInHierarchy
