@@ -99,9 +99,11 @@ static class Program
         }
     }
 
-    // An EventManager call, as the missing player code makes it.
+    // An EventManager call, as the missing player code makes it. The purchase events are the
+    // store's answer to a paid purchase, which no command may give.
     static void Event(string name, string[] args)
     {
+        if (name == "OnDisableAds" || name == "OnUnlockAllLevels") throw new ArgumentException(name + " comes only from the store after a paid purchase");
         MethodInfo m = typeof(EventManager).GetMethod(name, BindingFlags.Public | BindingFlags.Static)
             ?? throw new ArgumentException("no event " + name);
         var values = new object[m.GetParameters().Length];

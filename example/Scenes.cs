@@ -9,7 +9,9 @@ using UnityEngine.UI;
 
 static class Scenes
 {
-    static GameObject loaderPrefab, musicPrefab, adsPrefab, deathPrefab, starParticlePrefab, recordPrefab, sparkPrefab;
+    static GameObject loaderPrefab, musicPrefab, adsPrefab, starParticlePrefab, recordPrefab, sparkPrefab;
+    // The death effects by death number, 1 to 18: the blood effect serves for each.
+    static readonly GameObject[] deathPrefabs = new GameObject[18];
     static readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
 
     public static void Register()
@@ -134,9 +136,10 @@ static class Scenes
         GameObject bought = Screen("BoughtPanel", shop, false);
         Text("BoughtText", bought, "Thank you for your purchase!");
         GameObject banner = Obj("Banner", adsPrefab);
-        GameObject advert = Screen("AdvertCanvas", banner);
+        GameObject adCanvas = UI("AdCanvas", banner);
+        GameObject advert = Screen("AdvertCanvas", adCanvas);
         Button("HideAdButton", advert, "close");
-        GameObject tabletAdvert = Screen("TabletAdvertCanvas", banner);
+        GameObject tabletAdvert = Screen("TabletAdvertCanvas", adCanvas);
         Button("HideTabletAdButton", tabletAdvert, "close");
         var bannerGame = banner.AddComponent<AdMobBannerGame>();
         bannerGame.advertCanvas = advert;
@@ -159,17 +162,20 @@ static class Scenes
         var product = adsPrefab.AddComponent<SetProduct>();
         product.adCollony = adColony;
         product.adMob = banner;
-        product.adCanvas = advert;
+        product.adCanvas = adCanvas;
 
-        deathPrefab = EngineHost.CreatePrefab("BloodDeath");
-        deathPrefab.AddComponent<DeathNumber>().deathNumber = 1;
-        GameObject blood = Obj("BloodParticles", deathPrefab);
-        blood.AddComponent<PlayBloodObjectsParticles>();
-        for (int i = 1; i <= 3; i++)
+        for (int number = 1; number <= deathPrefabs.Length; number++)
         {
-            GameObject drop = Obj("Blood" + i, blood);
-            drop.AddComponent<ParticleSystem>();
-            drop.AddComponent<AnimationObjectsScript>();
+            GameObject death = deathPrefabs[number - 1] = EngineHost.CreatePrefab("BloodDeath" + number);
+            death.AddComponent<DeathNumber>().deathNumber = number;
+            GameObject blood = Obj("BloodParticles", death);
+            blood.AddComponent<PlayBloodObjectsParticles>();
+            for (int i = 1; i <= 3; i++)
+            {
+                GameObject drop = Obj("Blood" + i, blood);
+                drop.AddComponent<ParticleSystem>();
+                drop.AddComponent<AnimationObjectsScript>();
+            }
         }
 
         starParticlePrefab = EngineHost.CreatePrefab("StarParticles");
@@ -308,6 +314,7 @@ static class Scenes
 
         var panels = menu.AddComponent<ShowPanelsUI>();
         panels.allMenus = new[] { main, settings, statsScreen, about, reset, credits, help, exit };
+        menu.AddComponent<UIPlayButtonSound>();
         var serviceButtons = menu.AddComponent<GameServicesBUttons>();
         serviceButtons.playServices = services;
         serviceButtons.playServiceButtonImage = toggle.GetComponent<Image>();
@@ -378,6 +385,7 @@ static class Scenes
 
         var info = control.AddComponent<StartLevelUI>();
         info.starOn = Sprite("star_on");
+        info.starOff = Sprite("star_off");
         info.normalDifSprite = Sprite("difficulty_normal");
         info.hardDifSprite = Sprite("difficulty_hard");
         info.insaneDifSprite = Sprite("difficulty_insane");
@@ -513,9 +521,12 @@ static class Scenes
         level.AddComponent<VisibleObjectsManager>();
         level.AddComponent<EndMenuUI>();
         level.AddComponent<ParticleManager>().starParticleObject = starParticlePrefab;
-        var death = level.AddComponent<PlayDeathAnimation>();
-        death.deathObject = deathPrefab;
-        death.timeToRealod = 1.5f;
+        foreach (GameObject deathPrefab in deathPrefabs)
+        {
+            var death = level.AddComponent<PlayDeathAnimation>();
+            death.deathObject = deathPrefab;
+            death.timeToRealod = 1.5f;
+        }
         level.AddComponent<NewRecordDistance>().recordObject = recordPrefab.transform;
         Obj("AttemptCounter", null, "AttemptCounter").AddComponent<AttemptCounter>();
         GameObject cam = Obj("Camera");

@@ -2,7 +2,8 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Travels to its end point over moveDuration seconds and back again, for as long as it lives.
+/// Travels to its end point over moveDuration seconds and back again, for as long as it lives. It
+/// moves the object by its own change each frame, so another motion of the object adds to it.
 /// </summary>
 public class MovingEnemy : MonoBehaviour {
 	public Vector3 endOffset = new Vector3(0, 3, 0);
@@ -10,20 +11,22 @@ public class MovingEnemy : MonoBehaviour {
 	public bool movingToEndPos;
 
 	IEnumerator Start() {
-		Vector3 start = transform.localPosition;
 		while (true) {
 			movingToEndPos = true;
-			yield return StartCoroutine(Move_Coroutine(start, start + endOffset));
+			yield return StartCoroutine(Move_Coroutine(Vector3.zero, endOffset));
 			movingToEndPos = false;
-			yield return StartCoroutine(Move_Coroutine(start + endOffset, start));
+			yield return StartCoroutine(Move_Coroutine(endOffset, Vector3.zero));
 		}
 	}
 
 	IEnumerator Move_Coroutine(Vector3 from, Vector3 to) {
 		float lerpTime = 0;
+		Vector3 moved = from;
 		while (lerpTime < moveDuration) {
 			lerpTime += Time.deltaTime;
-			transform.localPosition = Vector3.LerpUnclamped(from, to, Mathf.Clamp01(lerpTime / moveDuration));
+			Vector3 next = Vector3.LerpUnclamped(from, to, Mathf.Clamp01(lerpTime / moveDuration));
+			transform.localPosition += next - moved;
+			moved = next;
 			yield return null;
 		}
 	}

@@ -47,7 +47,7 @@ public class MusicManager : MonoBehaviour
 		musicPref.Save ();
 	}
 
-	void MusicOnOff()
+	public void MusicOnOff()
 	{
         musicOnOff = !musicOnOff;
 		SetMusicVolume (musicOnOff);

@@ -70,7 +70,7 @@ public class SoundsManager : MonoBehaviour
 		audioIsPlaying = new bool[audioSources.Length];
 		SetVolume (audioOnOff);
 	}
-	void SoundOff()
+	public void SoundOff()
 	{
         audioOnOff = !audioOnOff;
 		SetVolume (audioOnOff);

@@ -10,6 +10,7 @@ public class StartLevelUI : MonoBehaviour {
 	
 	[Header ("Sprites")]
 	public Sprite starOn;
+	public Sprite starOff;
 	public Sprite normalDifSprite;
 	public Sprite hardDifSprite;
 	public Sprite insaneDifSprite;
@@ -89,6 +90,7 @@ public class StartLevelUI : MonoBehaviour {
 			if( levelInfo[i].levelCount == buildIndexNumber){
 				// Everything is made visible first. The state switch below hides what does not
 				// apply.
+				levelInfo[i].star1.sprite = levelInfo[i].star2.sprite = levelInfo[i].star3.sprite = starOff;
 				levelInfo[i].star1.enabled = true;
 				levelInfo[i].star2.enabled = true;
 				levelInfo[i].star3.enabled = true;

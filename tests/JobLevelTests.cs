@@ -8,7 +8,7 @@ public class JobLevelTests
     {
         string output = GameRun.Play(GameRun.ToLevelMenu + GameRun.PlayLevel(8)
             + "move 30\nevent OnPickUpStar 30 0 0\nmove 57\nshow\nevent OnPlayerDeath 1\ntouch 1\nwait 0.3\nshow\nwait 1.5\nshow\n"
-            + "move 70\nwait 0.1\nshow\n");
+            + "move 70\nwait 0.1\nshow\nevent OnPlayerDeath 3\nwait 2\nshow\n");
         string before = output.After("show");
         Assert.Contains("Attempt text=\"1\"", before);
         Assert.Matches("HudStar1 image=star_on\n", before);
@@ -26,6 +26,7 @@ public class JobLevelTests
         Assert.Contains("RecordBar bar size=0.28", reloaded);
         Assert.Contains("Music(Clone) sound=level_music playing vol=1.00", reloaded);
         Assert.Contains("NewRecordText shown", output.After("show", 4));
+        Assert.Contains("Attempt text=\"3\"", output.After("show", 5));
     }
 
     [Fact]
@@ -65,7 +66,7 @@ public class JobLevelTests
     }
 
     [Fact]
-    public void TenthNormalClearUnlocksTheFirstBonusSector()
+    public void TenthNormalAndHardClearsUnlockTheBonusSectors()
     {
         string output = GameRun.Play(GameRun.ToLevelMenu + GameRun.PlayLevel(17) + "move 200\nevent OnPlayerWin 1\nwait 7\nshow\n"
             + "click LevelMenuButton LoadLevelMenu\nwait 1\nshow\n", "{ \"PlayTutorial\": 0, \"NormalDone\": 9, \"Uroven\": \"lev10un\" }");
@@ -73,6 +74,11 @@ public class JobLevelTests
         string menu = output.After("show", 2);
         Assert.Contains("Level18 image=level_icon", menu);
         Assert.Contains("Lock_19 image=lock", menu);
+
+        string hard = GameRun.Play(GameRun.ToLevelMenu + "click Level17 ChangeSceneIndex 17\nclick Level17 ShowScreen 1\nclick HardButton ChangeDifficult 2\n"
+            + "click PlayLevelButton LoadLevel\nwait 1\nmove 200\nevent OnPlayerWin 1\nwait 7\nshow\n",
+            "{ \"PlayTutorial\": 0, \"HardDone\": 9, \"Uroven\": \"lev10un\", \"Level17_0_levelDif\": 1, \"Level17_1_LevelCompleted\": 1 }");
+        Assert.Contains("ModesUnlocked text=\"Insane Modes unlocked!\"", hard.After("show"));
     }
 
     [Fact]
@@ -107,12 +113,13 @@ public class JobLevelTests
     public void ObjectsNearThePlayerRunAndFarOnesRest()
     {
         string output = GameRun.Play(GameRun.ToLevelMenu + GameRun.PlayLevel(8) + "show\nwait 0.5\nshow\nmove 20\nwait 0.5\nshow\n"
-            + "move 44\nwait 0.1\nshow\nmove 80\nwait 2.2\nshow\nwait 0.5\nshow\n");
+            + "move 44\nwait 0.1\nshow\nmove 69\nevent OnPlayerJump false\nmove 80\nwait 2.2\nshow\nwait 0.5\nshow\n");
         Assert.Contains("Waterfall sound=waterfall stopped", output.After("show"));
         Assert.NotEqual(output.After("show").Line("Rotator"), output.After("show", 2).Line("Rotator"));
         Assert.Contains("Waterfall sound=waterfall playing vol=0.17", output.After("show", 3));
         Assert.Contains("Waterfall sound=waterfall playing vol=0.97", output.After("show", 4));
         Assert.Contains("GunSound sound=gun_shot", output.After("show", 5));
+        Assert.Contains("Platform at (70.00, -", output.After("show", 5));
         Assert.Contains("Spark(Clone) light=", output.After("show", 5));
         Assert.Equal(output.After("show", 5).Line("Rotator"), output.After("show", 6).Line("Rotator"));
     }

@@ -21,9 +21,10 @@ public class JobMenuTests
     [Fact]
     public void MainMenuBackButtonWalksTheHistoryToTheExitScreen()
     {
-        string output = GameRun.Play("wait 3\nclick SettingsButton ShowOneScreenQuick 1\nclick StatsButton ShowOneScreenQuick 2\n"
+        string output = GameRun.Play("wait 3\nclick SettingsButton PlaySound 1\nclick SettingsButton ShowOneScreenQuick 1\nclick StatsButton ShowOneScreenQuick 2\n"
             + "press Cancel\nshow\npress Cancel\npress Cancel\nshow\nclick StayButton CloseExitScreen\nshow\n"
             + "press Cancel\nclick QuitButton Quit\n");
+        Assert.Contains("menu_sound_1 playing", output.After("show"));
         Assert.Contains("SettingsScreen", output.After("show"));
         Assert.DoesNotContain("StatisticsScreen", output.After("show"));
         Assert.Contains("ExitScreen", output.After("show", 2));
@@ -36,7 +37,8 @@ public class JobMenuTests
     public void LevelMenuShowsLocksPagesAndTheChosenLevel()
     {
         string output = GameRun.Play(GameRun.ToLevelMenu + "show\nclick ScrollView NextScreen\nwait 1\nshow\n"
-            + "click Level10 ChangeSceneIndex 10\nclick Level10 ShowScreen 1\nwait 0.1\nshow\n");
+            + "click Level08 ChangeSceneIndex 8\nclick Level10 ChangeSceneIndex 10\nclick Level10 ShowScreen 1\nwait 0.1\nshow\n",
+            "{ \"PlayTutorial\": 0, \"Level8_1_LevelCompleted\": 1, \"Level8_1_Stars\": 2 }");
         string tiles = output.After("show");
         Assert.Contains("Level10 image=level_icon", tiles);
         Assert.DoesNotContain("Level11", tiles);
@@ -46,6 +48,7 @@ public class JobMenuTests
         string chosen = output.After("show", 3);
         Assert.Contains("LevelTitle text=\"Sector 03\"", chosen);
         Assert.Contains("NormalStar1 image=star_off (off)", chosen);
+        Assert.Contains("NormalStar2 image=star_off (off)", chosen);
         Assert.Contains("HardLock image=lock", chosen);
         Assert.Matches("HardLock image=lock\n", chosen);
     }

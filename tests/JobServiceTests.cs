@@ -8,8 +8,12 @@ public class JobServiceTests
     public void ShopPurchaseEndsUnpaidAndTheBackButtonOnlyClosesTheShop()
     {
         string output = GameRun.Play("wait 3\nclick ShopButton BuyButton\nclick DisableAdsButton Buy_DisableAdverts\nwait 0.1\nshow\n"
-            + "press Cancel\nshow\npress Cancel\nshow\n");
+            + "press Cancel\nshow\npress Cancel\nshow\nevent OnUnlockAllLevels true\nevent OnDisableAds true\nprefs\n");
         Assert.Contains("Billing: purchase of disable_advert failed, not paid", output);
+        Assert.StartsWith("error: OnUnlockAllLevels", output.After("event OnUnlockAllLevels true"));
+        Assert.StartsWith("error: OnDisableAds", output.After("event OnDisableAds true"));
+        Assert.DoesNotContain("Banner 1 destroyed", output.After("event OnDisableAds true"));
+        Assert.Contains("Unlock = error", output.After("prefs"));
         string shop = output.After("show");
         Assert.Contains("DisableAdsButton image=button\n", shop);
         Assert.DoesNotContain("BoughtPanel", shop);
@@ -36,8 +40,9 @@ public class JobServiceTests
     [Fact]
     public void NoBannerWithoutInternet()
     {
-        string output = GameRun.Play("wait 3\nevent OnShowAdMobBanner true\nwait 0.1\n", internet: "none");
+        string output = GameRun.Play("wait 3\nevent OnShowAdMobBanner true\nwait 0.1\nshow\n", internet: "none");
         Assert.DoesNotContain("Banner 1", output);
+        Assert.DoesNotContain("AdvertCanvas", output.After("show"));
     }
 
     [Fact]
@@ -72,18 +77,21 @@ public class JobServiceTests
     }
 
     [Fact]
-    public void SoundsFollowThePlayerAndMuteSettingsAreKept()
+    public void SoundsFollowThePlayerAndTheSwitchesAreKept()
     {
-        string prefs = "{ \"PlayTutorial\": 0, \"SoundsEnabled\": 0 }";
-        string output = GameRun.Play(GameRun.ToLevelMenu + GameRun.PlayLevel(8) + "event OnPlayerJump false\nevent OnPlayerLanding\nevent OnPickUpStar 1 0 0\n"
-            + "wait 0.1\nshow\nevent OnPauseGame true\nwait 0.1\nshow\n", prefs);
+        string dir = GameRun.NewDirectory(GameRun.TutorialDone);
+        string output = GameRun.Play(GameRun.ToLevelMenu + GameRun.PlayLevel(8) + "click Music(Clone) MusicOnOff\nclick Sounds SoundOff\n"
+            + "event OnPlayerJump false\nevent OnPlayerLanding\nevent OnPickUpStar 1 0 0\nwait 0.1\nshow\nevent OnPauseGame true\nwait 0.1\nshow\n", dir: dir);
         string playing = output.After("show");
-        Assert.Contains("Music(Clone) sound=level_music playing vol=1.00", playing);
+        Assert.Contains("Music(Clone) sound=level_music playing vol=0.00", playing);
         Assert.Contains("JumpSounds sound=jump_", playing);
         Assert.Contains("LandingSounds sound=landing_", playing);
         Assert.Contains("StarSound sound=star_pickup playing", playing);
         Assert.Contains("Sounds sound=jump playing vol=0.00", playing);
         Assert.Contains("Steps sound=step_", playing);
         Assert.Contains("Music(Clone) sound=level_music paused", output.After("show", 2));
+        string next = GameRun.Play(GameRun.ToLevelMenu + GameRun.PlayLevel(8) + "event OnPlayerJump false\nwait 0.1\nshow\n", dir: dir);
+        Assert.Contains("Music(Clone) sound=level_music playing vol=0.00", next.After("show"));
+        Assert.Contains("Sounds sound=jump playing vol=0.00", next.After("show"));
     }
 }
