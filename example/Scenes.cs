@@ -123,7 +123,7 @@ static class Scenes
         musicPrefab = EngineHost.CreatePrefab("Music");
         musicPrefab.tag = "Music";
         var music = musicPrefab.AddComponent<MusicManager>();
-        music.musicSource = Audio(musicPrefab, null, true);
+        Audio(musicPrefab, null, true);
         music.music = Clip("level_music", 90f);
 
         adsPrefab = EngineHost.CreatePrefab("Ads");
@@ -202,13 +202,14 @@ static class Scenes
         Obj("GameManager").AddComponent<GameManager>().adMobBanner = adsPrefab;
     }
 
-    // A screen's animation helpers sit beside the animated parts, where they look them up.
+    // A screen's animation helpers sit beside the animated parts, where they look them up. The
+    // screen stretches over the whole of its parent.
     static GameObject AnimatedCanvas(string name, GameObject parent)
     {
         GameObject canvas = UI(name, parent);
         var rect = (RectTransform)canvas.transform;
-        rect.offsetMin = new Vector2(-540, -960);
-        rect.offsetMax = new Vector2(540, 960);
+        rect.anchorMin = new Vector2(0, 0);
+        rect.anchorMax = new Vector2(1, 1);
         UI("UITransform", canvas).AddComponent<UITransform>();
         UI("UIColor", canvas).AddComponent<UIColor>();
         return canvas;
@@ -294,7 +295,7 @@ static class Scenes
         stats.levels = UI("LevelList", statsScreen);
         for (int i = 1; i <= 12; i++) Text("Sector" + i.ToString("00"), stats.levels, "-");
 
-        GameObject about = Screen("AboutScreen", menu);
+        GameObject about = Screen("AboutScreen", menu, false);
         Button("UrlButton", about, "url").gameObject.AddComponent<FireOnAboutScreenEvent>();
         Button("CreditsButton", about);
 

@@ -23,6 +23,7 @@ public class Achievements {
 	public int Finish3SectorsOnInsaneMode { get { return PlayerPrefs.GetInt("Finish3SectorsOnInsaneMode"); } }
 	public int Finish10SectorsOnNormalMode { get { return PlayerPrefs.GetInt("Finish10SectorsOnNormalMode"); } }
 	public int Finish10SectorsOnHardMode { get { return PlayerPrefs.GetInt("Finish10SectorsOnHardMode"); } }
+	public int Finish10SectorsOnInsaneMode { get { return PlayerPrefs.GetInt("Finish10SectorsOnInsaneMode"); } }
 	public bool FinishSectors12 { get { return GetBool("FinishSectors12"); } }
 	public int CollectAllStarsIn10InsaneSectors { get { return PlayerPrefs.GetInt("CollectAllStarsIn10InsaneSectors"); } }
 

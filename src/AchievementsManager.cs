@@ -49,16 +49,14 @@ public class AchievementsManager : MonoBehaviour {
 		finish10SectorsOnNormalMode = achievements.Finish10SectorsOnNormalMode;
 		finish10SectorsOnHardMode = achievements.Finish10SectorsOnHardMode;
 		finishSectors12 = achievements.FinishSectors12;
-		// Note the source here is Finish3SectorsOnInsaneMode, not Finish10SectorsOnInsaneMode;
-		// changing either field affects this value.
-		finish10SectorsOnInsaneMode = achievements.Finish3SectorsOnInsaneMode;
+		finish10SectorsOnInsaneMode = achievements.Finish10SectorsOnInsaneMode;
 		collectAllStarsIn10InsaneSectors = achievements.CollectAllStarsIn10InsaneSectors;
 	}
 	
 	/// <summary>
 	/// Waits every frame until the game service reports CONNECTED, then unlocks the about-screen
-	/// achievement once. If the service never connects, this coroutine keeps running for the life
-	/// of the object.
+	/// achievement once if the saved progress has it. If the service never connects, this coroutine
+	/// keeps running for the life of the object.
 	/// </summary>
 	IEnumerator Start() {
 		while (gameServiceManager.ConnectionSate != UM_ConnectionState.CONNECTED) {
@@ -67,15 +65,17 @@ public class AchievementsManager : MonoBehaviour {
 			yield return null;
 		}
 
-		gameServiceManager.UnlockAchievement(AchievementsList.CheckAboutScreen.id);
+		if (checkAboutScreen)
+			gameServiceManager.UnlockAchievement(AchievementsList.CheckAboutScreen.id);
 	}
 	
 	/// <summary>
-	/// Resets every achievement on the service whenever this object is destroyed, including on
-	/// scene change.
+	/// In a development build, resets every achievement on the service whenever this object is
+	/// destroyed, including on scene change.
 	/// </summary>
 	void OnDestroy() {
-		gameServiceManager.ResetAchievements();
+		if (Debug.isDebugBuild)
+			gameServiceManager.ResetAchievements();
 	}
 	
 	void OnAchievementsLoaded(GooglePlayResult result) {

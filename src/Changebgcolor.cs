@@ -22,6 +22,11 @@ public class ChangeBGColor: MonoBehaviour {
     private int[] difficultyState;
     private UIPlayButtonSound playSound;
 
+    private void OnEnable()
+    {
+        ScrollSnapRect.onPageChange += OnPageChange;
+    }
+
     /// <summary>
     /// Unsubscribes from the static page-change event so a disabled object is not called back.
     /// </summary>
@@ -33,7 +38,6 @@ public class ChangeBGColor: MonoBehaviour {
     // Use this for initialization
     void Start () {
         Init();
-        ScrollSnapRect.onPageChange += OnPageChange;
         playSound = GetComponent<UIPlayButtonSound>();
     }
 

@@ -24,8 +24,7 @@ public class EndMenuShowScreens : MonoBehaviour
         history = GetStack(0);
         ShowOneScreenQuick(0);
 
-        // Built once and reused by every screen switch, so the time argument of
-        // ShowOneMenu_Corutine has no effect.
+        // Built once and reused by every slow screen switch; a quick one (time 0) waits one frame.
         waitForSeconds = new WaitForSeconds(time);
         allMenus[2].SetActive(false);
 
@@ -34,7 +33,7 @@ public class EndMenuShowScreens : MonoBehaviour
 
     private void Update()
     {
-        if (Input.GetButtonDown("Cancel"))
+        if (Input.GetButtonDown("Cancel") && !ShowInAppScreen.buyMenuOpen)
         {
             // Back from the results screen leaves for the level menu; otherwise returns to the
             // previous screen.
@@ -56,11 +55,11 @@ public class EndMenuShowScreens : MonoBehaviour
         buildIndex++;
 
         bool allowToLoad = true;
-        // Below build index 8 this loads the main menu but still goes on to the checks below and
-        // may load another scene as well.
+        // Below build index 8 this loads the main menu and nothing else.
         if (buildIndex < 8)
         {
             LoadMainMenu();
+            return;
         }
 
         if (lockedLevels.AllLevelsUnlocked)
@@ -207,7 +206,7 @@ public class EndMenuShowScreens : MonoBehaviour
     /// </summary>
     IEnumerator ShowOneMenu_Corutine(float time, int menuIndex)
     {
-        yield return waitForSeconds;
+        yield return time > 0 ? waitForSeconds : null;
         HideAllMenus(menuIndex);
         allMenus[menuIndex].SetActive(true);
     }

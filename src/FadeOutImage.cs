@@ -109,6 +109,8 @@ public class FadeOutImage : MonoBehaviour
 
 	void FadeToBlack()
 	{
+		// Stops a red flash still running, which would otherwise disable the image when it ends.
+		StopAllCoroutines();
 		image.enabled = true;
 		reverse = true;
 		StartCoroutine(MoveToX(reverse,time,ease,Color.black,1));

@@ -73,10 +73,10 @@ public class LevelDifficultScreen : MonoBehaviour
 
 	void Awake()
 	{
-		// Four non-level scenes come first; with 20 scenes there are 16 levels, using indices 5 to
-		// 20.
+		// Five non-level scenes come first; with 20 scenes there are 15 levels, using indices 5 to
+		// 19.
 		totalLevelCount = SceneManager.sceneCountInBuildSettings;
-		totalLevelCount -= 4;
+		totalLevelCount -= 5;
 
 		easyLevelsInfo = new LevelInfoProgress[totalLevelCount];
 		normalLevelsInfo = new LevelInfoProgress[totalLevelCount];

@@ -19,8 +19,8 @@ public class MusicManager : MonoBehaviour
 		musicPref = GlobalPrefs.Instance;
 		// The mute setting is applied as volume 0 or 1, not by stopping playback.
 		musicOnOff = musicPref.MusicEnabled;
-		SetMusicVolume (musicOnOff);
 		musicSource = GetComponent<AudioSource> ();
+		SetMusicVolume (musicOnOff);
 	}
 	void OnEnable()
 	{
@@ -125,6 +125,7 @@ public class MusicManager : MonoBehaviour
 	{
 		if (isPlaying) {
 			musicSource.UnPause ();
+			isPlaying = false;
 		}
 	}
 	void OnWin(int stars)

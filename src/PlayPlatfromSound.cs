@@ -74,9 +74,9 @@ public class PlayPlatfromSound : MonoBehaviour, IVisualizable
                 while (lerpTime < platfromMove.speed)
                 {
                     lerpTime += Time.deltaTime;
-                    // lerpTime keeps counting from the first half, so percentage starts at about
-                    // 0.5 and the way back runs from the middle of the lerp.
-                    float pecentage = lerpTime / platfromMove.speed;
+                    // lerpTime keeps counting from the first half, so the way back counts from
+                    // halfTime.
+                    float pecentage = (lerpTime - halfTime) / halfTime;
                     source.pitch = Mathf.Lerp(pitchRange1, 1, pecentage);
                     yield return null;
                 }
@@ -99,7 +99,7 @@ public class PlayPlatfromSound : MonoBehaviour, IVisualizable
                 while (lerpTime < movingEnemy.moveDuration)
                 {
                     lerpTime += Time.deltaTime;
-                    float pecentage = lerpTime / movingEnemy.moveDuration;
+                    float pecentage = (lerpTime - halfTime) / halfTime;
                     source.pitch = Mathf.Lerp(pitchRange2, 1, pecentage);
                     yield return null;
                 }

@@ -30,6 +30,9 @@ public class PlayerSoundsSteps : MonoBehaviour
         EventManager.onLevelIsLoaded += OnGameStarted;
         EventManager.onPauseGame += OnPause;
         EventManager.onGameStarted += StartSounds;
+        // Enabled again after Start: the steps stopped by OnDisable start again.
+        if (_waitForSecond != null)
+            StartCoroutine(PlayStepsSounds_Coroutine());
     }
 
     void OnDisable()
@@ -94,13 +97,10 @@ public class PlayerSoundsSteps : MonoBehaviour
         else
         {
 
-            // UnPause is called only while isPlaying is true, which paused sources do not report,
-            // so a paused foot may not resume here.
-            if (rightFoot.isPlaying)
-                rightFoot.UnPause();
+            // No isPlaying check here: paused sources do not report playing.
+            rightFoot.UnPause();
 
-            if (leftFoot.isPlaying)
-                leftFoot.UnPause();
+            leftFoot.UnPause();
         }
     }
 

@@ -22,10 +22,10 @@ public class ShowInAppScreen : MonoBehaviour {
 		buyMenuOpen = false;
 	}
 
-	void Update () {
+	void LateUpdate () {
 	
 		// The Cancel button, which is the back key on Android, closes the shop only while it is
-		// shown.
+		// shown, after every Update of the frame has seen the shop open.
 		if (Input.GetButtonDown("Cancel") && inAppScreen.activeSelf) {
 			HideScreen();
 		}

@@ -36,11 +36,13 @@ public class SoundPlayerMultiple : MonoBehaviour
 
     /// <summary>
     /// Turns the queue over: the oldest source is stopped and moved to the back, so with N sources
-    /// the (N+1)th sound cuts off the first.
+    /// the (N+1)th sound cuts off the first. loop is set to false, because PlaySoundLooped may have
+    /// left it true.
     /// </summary>
     AudioSource GetAudioSource()
     {
         var source = audioSources.Dequeue();
+        source.loop = false;
 
         if (source.isPlaying)
         {
@@ -95,10 +97,6 @@ public class SoundPlayerMultiple : MonoBehaviour
 
     }
 
-    /// <summary>
-    /// loop is never set back to false here, so a source used for a looped sound keeps looping when
-    /// it is reused.
-    /// </summary>
     public void PlaySoundLooped(AudioClip clip)
     {
         AudioSource source = GetAudioSource();
@@ -127,8 +125,7 @@ public class SoundPlayerMultiple : MonoBehaviour
     {
         for (int i = 0; i < audioSourcesArray.Length; i++)
         {
-            if (audioSourcesArray[i].isPlaying)
-                audioSourcesArray[i].UnPause();
+            audioSourcesArray[i].UnPause();
         }
     }
 

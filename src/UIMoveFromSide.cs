@@ -32,7 +32,7 @@ public class UIMoveFromSide : MonoBehaviour, IAnimatedUI
 
         if (rectMain == null)
         {
-            // Defaults to the parent rect, whose offsets decide the edge position.
+            // Defaults to the parent rect, whose edges decide the start position.
             rectMain = transform.parent.GetComponent<RectTransform>();
         }
 
@@ -78,16 +78,16 @@ public class UIMoveFromSide : MonoBehaviour, IAnimatedUI
         switch (side)
         {
             case Side.Top:
-                returnMe = new Vector3(rect.localPosition.x, rectMain.offsetMax.y);
+                returnMe = new Vector3(rect.localPosition.x, rectMain.rect.yMax);
                 break;
             case Side.Bottom:
-                returnMe = new Vector3(rect.localPosition.x, rectMain.offsetMin.y);
+                returnMe = new Vector3(rect.localPosition.x, rectMain.rect.yMin);
                 break;
             case Side.Right:
-                returnMe = new Vector3(rectMain.offsetMax.x, rect.localPosition.y);
+                returnMe = new Vector3(rectMain.rect.xMax, rect.localPosition.y);
                 break;
             case Side.Left:
-                returnMe = new Vector3(rectMain.offsetMin.x, rect.localPosition.y);
+                returnMe = new Vector3(rectMain.rect.xMin, rect.localPosition.y);
                 break;
             // Any other side starts the rect at the origin.
             default:

@@ -19,9 +19,9 @@ public class lightScript : MonoBehaviour
 	void Update ()
 	{
 		if (Impact == true) {
-			// The per-frame drop is Sqr*0.0001/deltaTime: at 60 fps that is 49*0.0001*60 ≈ 0.29,
-			// so the light reaches 0 in about 24 frames.
-			GetComponent<Light> ().intensity -= (1 / Time.deltaTime) * Sqr * 0.0001f;
+			// The drop is Sqr*0.36 a second: 49*0.36 ≈ 17.6, so the light reaches 0 in about 0.4 s
+			// (24 frames at 60 fps).
+			GetComponent<Light> ().intensity -= Time.deltaTime * Sqr * 0.36f;
 			if (GetComponent<Light> ().intensity <= 0) {
 				Destroy (this.gameObject);
 			}

@@ -19,9 +19,9 @@ public class lightScriptLong : MonoBehaviour
 	void Update ()
 	{
 		if (Impact == true) {
-			// The per-frame drop is Sqr*0.00005/deltaTime: at 60 fps that is 25*0.00005*60 =
-			// 0.075, so the light reaches 0 in about 67 frames.
-			GetComponent<Light> ().intensity -= (1 / Time.deltaTime) * Sqr * 0.00005f;
+			// The drop is Sqr*0.18 a second: 25*0.18 = 4.5, so the light reaches 0 in about 1.1 s
+			// (67 frames at 60 fps).
+			GetComponent<Light> ().intensity -= Time.deltaTime * Sqr * 0.18f;
 			if (GetComponent<Light> ().intensity <= 0) {
 				Destroy (this.gameObject);
 			}

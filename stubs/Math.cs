@@ -1,5 +1,6 @@
-// Stand-in for the Unity engine: the math types (vectors, rotations, colours, Mathf, Random) with
-// the engine's conventions (degrees, Z-X-Y Euler order, clamped Lerp, exclusive integer Range).
+// Stand-in for the Unity engine: the math types (vectors, rects, rotations, colours, Mathf,
+// Random) with the engine's conventions (degrees, Z-X-Y Euler order, clamped Lerp, exclusive
+// integer Range).
 using System;
 using System.Globalization;
 
@@ -11,6 +12,16 @@ namespace UnityEngine
         public Vector2(float x, float y) { this.x = x; this.y = y; }
         public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
         public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
+    }
+
+    public struct Rect
+    {
+        public float x, y, width, height;
+        public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
+        public float xMin { get { return x; } }
+        public float xMax { get { return x + width; } }
+        public float yMin { get { return y; } }
+        public float yMax { get { return y + height; } }
     }
 
     public struct Vector3

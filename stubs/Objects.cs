@@ -318,10 +318,26 @@ namespace UnityEngine
         }
     }
 
+    // Anchors are shares of the parent's rect (a root is the screen); offsets are the corners'
+    // distances from them. The rect is in its own space, with the pivot at its centre.
     public class RectTransform : Transform
     {
+        public Vector2 anchorMin = new Vector2(0.5f, 0.5f);
+        public Vector2 anchorMax = new Vector2(0.5f, 0.5f);
         public Vector2 offsetMin;
         public Vector2 offsetMax;
+
+        public Rect rect
+        {
+            get
+            {
+                if (!(parentTransform is RectTransform parent)) return new Rect(-Screen.width / 2f, -Screen.height / 2f, Screen.width, Screen.height);
+                Rect around = parent.rect;
+                float width = (anchorMax.x - anchorMin.x) * around.width + offsetMax.x - offsetMin.x;
+                float height = (anchorMax.y - anchorMin.y) * around.height + offsetMax.y - offsetMin.y;
+                return new Rect(-width / 2, -height / 2, width, height);
+            }
+        }
     }
 
     public class YieldInstruction { }

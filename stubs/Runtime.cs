@@ -121,6 +121,9 @@ namespace UnityEngine
 
     public static class Debug
     {
+        // The host runs the release player, as the store build is.
+        public static bool isDebugBuild { get { return false; } }
+
         public static void Log(object message) { Console.WriteLine(message); }
 
         internal static void LogException(Exception e) { Console.WriteLine("Exception: " + e); }

@@ -40,6 +40,7 @@ public class JobLevelTests
         Assert.Contains("Fade image=full_screen color=RGBA(0.00, 0.00, 0.00, 1.00)", output.After("show", 2));
         string end = output.After("show", 4);
         Assert.Contains("scene 5", output.After("show", 3));
+        Assert.Matches("Star1 image=star_\\w+ pos=\\(-200.00, 960.00, 0.00\\)", output.After("show", 3));
         Assert.Contains("Attempts text=\"1\"", end);
         Assert.Contains("SectorName text=\"Sector 1\"", end);
         Assert.Contains("UnlockedSector text=\"Sector 4 unlocked\"", end);
@@ -86,12 +87,15 @@ public class JobLevelTests
     {
         string output = GameRun.Play(GameRun.ToLevelMenu + GameRun.PlayLevel(17) + "move 200\nevent OnPlayerWin 1\nwait 7\n"
             + "click NextLevelButton LoadNextLevel\nwait 0.5\nshow\npress Cancel\nwait 0.5\nshow\n"
+            + "click BuyButton BuyButton\nwait 0.1\npress Cancel\nwait 0.5\nshow\n"
             + "click ReplayButton ChangeIndexToReloadLevel\nclick ReplayButton LoadScene\nwait 1\nshow\n",
             "{ \"PlayTutorial\": 0, \"Uroven\": \"lev10un\" }");
         Assert.Contains("LockedLevelScreen", output.After("show"));
         Assert.DoesNotContain("LockedLevelScreen", output.After("show", 2));
         Assert.Contains("scene 5", output.After("show", 2));
-        Assert.Contains("scene 17", output.After("show", 3));
+        Assert.Contains("scene 5", output.After("show", 3));
+        Assert.DoesNotContain("Shop", output.After("show", 3));
+        Assert.Contains("scene 17", output.After("show", 4));
     }
 
     [Fact]

@@ -66,14 +66,17 @@ public class JobServiceTests
     {
         string output = GameRun.Play("wait 3\nclick PlayServicesToggle ConnectPlayService\nshow\nclick AchievementsButton ShowAchievements\n"
             + "click PlayButton LoadLevelMenu\nwait 1\npress Cancel\nwait 1\n"
-            + "click PlayServicesToggle ConnectPlayService\nwait 0.1\nshow\nclick AchievementsButton ShowAchievements\n");
+            + "click PlayServicesToggle ConnectPlayService\nwait 0.1\nshow\nclick AchievementsButton ShowAchievements\n"
+            + "click SettingsButton ShowOneScreenQuick 1\nclick AboutButton ShowOneScreenQuick 3\nquit\n");
         Assert.Contains("Game services: disconnected", output);
         Assert.Contains("AchievementsButton image=achievements color=RGBA(1.00, 1.00, 1.00, 0.33) (off)", output.After("show"));
         Assert.Contains("AchievementsButton does not respond", output);
         Assert.Contains("Game services: connected", output.After("click PlayServicesToggle ConnectPlayService", 2));
         Assert.Contains("AchievementsButton image=achievements\n", output.After("show", 2));
         Assert.Contains("Game services screen ShowAchievementsUI:", output);
-        Assert.Contains("Game services: achievement CheckAboutScreen unlocked", output.Since("click PlayServicesToggle ConnectPlayService", 2));
+        Assert.Single(Regex.Matches(output, "achievement CheckAboutScreen unlocked"));
+        Assert.Contains("Game services: achievement CheckAboutScreen unlocked", output.After("click AboutButton ShowOneScreenQuick 3"));
+        Assert.DoesNotContain("achievements reset", output);
     }
 
     [Fact]
@@ -81,7 +84,8 @@ public class JobServiceTests
     {
         string dir = GameRun.NewDirectory(GameRun.TutorialDone);
         string output = GameRun.Play(GameRun.ToLevelMenu + GameRun.PlayLevel(8) + "click Music(Clone) MusicOnOff\nclick Sounds SoundOff\n"
-            + "event OnPlayerJump false\nevent OnPlayerLanding\nevent OnPickUpStar 1 0 0\nwait 0.1\nshow\nevent OnPauseGame true\nwait 0.1\nshow\n", dir: dir);
+            + "event OnPlayerJump false\nevent OnPlayerLanding\nevent OnPickUpStar 1 0 0\nwait 0.1\nshow\nevent OnPauseGame true\nwait 0.1\nshow\n"
+            + "event OnPauseGame false\nwait 0.05\nshow\n", dir: dir);
         string playing = output.After("show");
         Assert.Contains("Music(Clone) sound=level_music playing vol=0.00", playing);
         Assert.Contains("JumpSounds sound=jump_", playing);
@@ -90,6 +94,7 @@ public class JobServiceTests
         Assert.Contains("Sounds sound=jump playing vol=0.00", playing);
         Assert.Contains("Steps sound=step_", playing);
         Assert.Contains("Music(Clone) sound=level_music paused", output.After("show", 2));
+        Assert.Matches("LandingSounds sound=landing_. playing", output.After("show", 3));
         string next = GameRun.Play(GameRun.ToLevelMenu + GameRun.PlayLevel(8) + "event OnPlayerJump false\nwait 0.1\nshow\n", dir: dir);
         Assert.Contains("Music(Clone) sound=level_music playing vol=0.00", next.After("show"));
         Assert.Contains("Sounds sound=jump playing vol=0.00", next.After("show"));
