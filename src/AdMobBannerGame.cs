@@ -119,18 +119,11 @@ public class AdMobBannerGame : MonoBehaviour {
 	}
 
 	int CreateBanner(){
-		int banner =0
-;		banner = UM_AdManager.CreateAdBanner(TextAnchor.LowerCenter, GADBannerSize.FULL_BANNER);
-		return banner;
+		return UM_AdManager.CreateAdBanner(TextAnchor.LowerCenter, GADBannerSize.FULL_BANNER);
 	}
 
 	int CreateTabletBanner(){
-		int banner =0
-		;
-		banner = UM_AdManager.CreateAdBanner(TextAnchor.LowerCenter, GADBannerSize.LEADERBOARD);
-
-
-		return banner;
+		return UM_AdManager.CreateAdBanner(TextAnchor.LowerCenter, GADBannerSize.LEADERBOARD);
 	}
 
 	void HideBanner(int banner){

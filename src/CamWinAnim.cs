@@ -63,11 +63,9 @@ public class CamWinAnim : MonoBehaviour
             float perc = lerpTime / time;
             perc = Tweener.Interpolation(perc, Tweener.EaseType.EaseInOutSpecial);
             //lirpin f-cia
-            Quaternion rotate = transform.localRotation;
             // LerpUnclamped lets the ease curve go past 0 or 1 without being clamped, and the last
             // frame can overshoot the target.
-            rotate = Quaternion.LerpUnclamped(startRotatePoint, endRotationQuat, perc);
-            transform.localRotation = rotate;
+            transform.localRotation = Quaternion.LerpUnclamped(startRotatePoint, endRotationQuat, perc);
             yield return null;
         }
     }

@@ -17,8 +17,7 @@ public class InitAnimation : MonoBehaviour {
 	/// </summary>
 	void OnDisable() {
 		GlobalPrefs prefs = GlobalPrefs.Instance;
-        bool playtut = false;
-        prefs.PlayTutorial = playtut;
+        prefs.PlayTutorial = false;
 		prefs.Save();
 	}
 }

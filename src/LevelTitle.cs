@@ -25,11 +25,8 @@ public class LevelTitle : MonoBehaviour
 	
 	void ChangeTitle(int number)
 	{
-		int index = 8;
-
-		// Replaces the starting 8 at once; offsets 0 to 15 become Sector 01 to 16, and anything
-		// else "Not Defined!".
-		index = number - PlayerInfo.firstLevelBuildIndex;
+		// Offsets 0 to 15 become Sector 01 to 16, and anything else "Not Defined!".
+		int index = number - PlayerInfo.firstLevelBuildIndex;
 
 		switch(index)
 		{

@@ -24,7 +24,7 @@ public class NewRecordDistance : MonoBehaviour
 		// No marker is placed for a level already finished (record 100) or a record closer than 20
 		// units.
 		if (recordDistance < 100 && recordPosition > 20) {
-			recordInstance = Instantiate(recordObject,new Vector3(recordPosition,0,1),Quaternion.identity) as Transform;
+			recordInstance = Instantiate(recordObject,new Vector3(recordPosition,0,1),Quaternion.identity);
 			StartCoroutine (Record_Coroutine ());
 		}
 	}

@@ -33,8 +33,7 @@ public class NewRecord_UI : MonoBehaviour
 
 	IEnumerator FadePercTextOut_Coroutine(float time)
 	{
-		Color color = default(Color);
-		color = Color.white;
+		Color color = Color.white;
 		
 		// After one fade the renderer is hidden, yet the loop keeps running and a later record
 		// starts another coroutine beside it.

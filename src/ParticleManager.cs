@@ -40,17 +40,14 @@ public class ParticleManager : MonoBehaviour
 	}
 	GameObject SetUpParticleOnStart(GameObject particle)
 	{
-		GameObject particleClone = Instantiate(particle) as GameObject;
-		return particleClone;
+		return Instantiate(particle);
 	}
 	MyParticle MakeParticle(MyParticle myParticle,GameObject myGameObject)
 	{
 		GameObject o = SetUpParticleOnStart (myGameObject);
 		myParticle = new MyParticle();
-		MyParticle my = myParticle;
-		my.myObject = o;
-		my.particleSystem = o.GetComponent<ParticleSystem>();
-		myParticle = my;
+		myParticle.myObject = o;
+		myParticle.particleSystem = o.GetComponent<ParticleSystem>();
 		return myParticle;
 	}
 	void PlayParticle(MyParticle particle)

@@ -50,8 +50,7 @@ public class Set3DSounds : MonoBehaviour, IVisualizable
 
         float plyaerPosX = PlayerInfo.position.x;
         float objPosX = transform.position.x;
-        float number = plyaerPosX - objPosX;
-        float abss = Mathf.Abs(number);
+        float distance = Mathf.Abs(plyaerPosX - objPosX);
 
         float lerpValue = 0f;
         // Different fade distances are used for behind and in front; at distance 0 lerpValue is 1,
@@ -59,12 +58,12 @@ public class Set3DSounds : MonoBehaviour, IVisualizable
         if (plyaerPosX < objPosX)
         {
             // plyaer is  behind object
-            lerpValue = Mathf.InverseLerp(VisibleObjectsManager.visibleValue, 0f, abss);
+            lerpValue = Mathf.InverseLerp(VisibleObjectsManager.visibleValue, 0f, distance);
         }
         else
         {
             // plyaer is  in front of object
-            lerpValue = Mathf.InverseLerp(VisibleObjectsManager.invisibleValue, 0f, abss);
+            lerpValue = Mathf.InverseLerp(VisibleObjectsManager.invisibleValue, 0f, distance);
         }
         // With maxVolume 0.8, minVolume 0 and lerpValue 0.5 the volume is 0.4; minVolume is not
         // added back, so it is not a floor.

@@ -19,8 +19,7 @@ public class UIChangeText : MonoBehaviour, IChangeUI
     {
         attempts.text = AttemptCounter.Attempt.ToString();
         // Whole seconds only; for example 125.7 s becomes 00:02:05.
-        TimeSpan ts1 = TimeSpan.FromSeconds((int)AttemptCounter.TimeSpent);
-        timeSpent.text = ts1.ToString();
+        timeSpent.text = TimeSpan.FromSeconds((int)AttemptCounter.TimeSpent).ToString();
         sceneName.text = "Sector " + (WinManager.buildIndex - 7);
         LockedLevels lockedLevels= LockedLevels.Instance;
 
@@ -37,8 +36,7 @@ public class UIChangeText : MonoBehaviour, IChangeUI
                 unlockedSector.text =  "Bonus Sector 2 unlocked";
                 break;
             default:
-                string text = string.Format("Sector {0} unlocked", sectorNumber);
-                unlockedSector.text = text;
+                unlockedSector.text = string.Format("Sector {0} unlocked", sectorNumber);
                 break;
 
         }

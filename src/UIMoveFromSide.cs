@@ -42,8 +42,7 @@ public class UIMoveFromSide : MonoBehaviour, IAnimatedUI
             uITransform = transform.parent.GetComponentInChildren<UITransform>();
             if(uITransform == null)
             {
-                Transform buttons = transform.parent.GetComponent<Transform>();
-                uITransform = buttons.transform.parent.GetComponentInChildren<UITransform>();
+                uITransform = transform.parent.parent.GetComponentInChildren<UITransform>();
             }
         }
 

@@ -38,8 +38,7 @@ public class UIScale : MonoBehaviour, IAnimatedUI
 			uITransform = transform.parent.GetComponentInChildren<UITransform>();
 			if(uITransform == null)
 			{
-				Transform tran = transform.parent.GetComponent<Transform>();
-				uITransform = tran.transform.parent.GetComponentInChildren<UITransform>();	
+				uITransform = transform.parent.parent.GetComponentInChildren<UITransform>();
 			}
 		}
 		// Without useEndScale the inspector scale becomes the start and the scene scale the

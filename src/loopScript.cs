@@ -24,7 +24,7 @@ public class loopScript : MonoBehaviour
 	/// </summary>
 	private IEnumerator EffectLoop ()
 	{
-		GameObject effectPlayer = Instantiate (chosenEffect, transform.position, transform.rotation) as GameObject;
+		GameObject effectPlayer = Instantiate (chosenEffect, transform.position, transform.rotation);
 		yield return new WaitForSeconds (loopTimeLimit);
 		Destroy (effectPlayer);
 		PlayEffect ();
