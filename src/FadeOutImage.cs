@@ -36,7 +36,7 @@ public class FadeOutImage : MonoBehaviour
 	void OnFadeImage(bool fadeIn, float time, Color color, float fromValue)
 	{
 		image.enabled = true;
-		StartCoroutine(MoveToX(fadeIn,time,ease,color,fromValue));
+		StartCoroutine(FadeAlpha_Coroutine(fadeIn,time,ease,color,fromValue));
 	}
 
 	void GetRealodTime(float time)
@@ -70,7 +70,7 @@ public class FadeOutImage : MonoBehaviour
 	/// <summary>
 	/// The reverse parameter shadows the field; only the parameter chooses fade direction here.
 	/// </summary>
-	public IEnumerator MoveToX(bool reverse,float time,Tweener.EaseType ease,Color color,float from)
+	public IEnumerator FadeAlpha_Coroutine(bool reverse,float time,Tweener.EaseType ease,Color color,float from)
 	{
 		float lerpTime = 0.0f;
 		while (lerpTime < time)
@@ -104,7 +104,7 @@ public class FadeOutImage : MonoBehaviour
 		reverse = true;
 		// Passing false fades red from 0.4 alpha down to 0 over half the normal time, although the
 		// field is set to true.
-		StartCoroutine(MoveToX(false,time * 0.5f,ease,Color.red,0.4f));
+		StartCoroutine(FadeAlpha_Coroutine(false,time * 0.5f,ease,Color.red,0.4f));
 	}
 
 	void FadeToBlack()
@@ -113,13 +113,13 @@ public class FadeOutImage : MonoBehaviour
 		StopAllCoroutines();
 		image.enabled = true;
 		reverse = true;
-		StartCoroutine(MoveToX(reverse,time,ease,Color.black,1));
+		StartCoroutine(FadeAlpha_Coroutine(reverse,time,ease,Color.black,1));
 	}
 
 	void FadeFromBlack()
 	{
 		image.enabled = true;
 		reverse = false;
-		StartCoroutine(MoveToX(reverse,time,ease,Color.black,1));
+		StartCoroutine(FadeAlpha_Coroutine(reverse,time,ease,Color.black,1));
 	}
 }

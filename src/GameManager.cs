@@ -12,8 +12,8 @@ public class GameManager : MonoBehaviour {
     {
         // The tag lookup is what prevents duplicates, so the banner prefab itself must carry the
         // AdMob tag or a new banner spawns on every load.
-        GameObject gameObject = GameObject.FindGameObjectWithTag("AdMob");
-        if (gameObject == null)
+        GameObject banner = GameObject.FindGameObjectWithTag("AdMob");
+        if (banner == null)
         {
             print("AdMob Banner hase been Instantiated");
             // The clone is created at the root of the scene and is not parented here.

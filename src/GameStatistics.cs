@@ -30,9 +30,9 @@ public class GameStatistics : MonoBehaviour
 		_deaths.text = _globalPrefs.Deaths.ToString();
 
 		// Stored in metres; 12345 shows as "12.35 km".
-		float maxKm = _globalPrefs.TotalDistance / 1000.0f;
+		float totalKm = _globalPrefs.TotalDistance / 1000.0f;
 		
-		_distance.text = string.Format("{0:0.00} km",maxKm);
+		_distance.text = string.Format("{0:0.00} km",totalKm);
 
 		// Whole seconds only; 3725 shows as "01:02:05".
 		TimeSpan t = TimeSpan.FromSeconds( (int)_globalPrefs.GameTime );

@@ -128,7 +128,7 @@ public class MusicManager : MonoBehaviour
 			isPlaying = false;
 		}
 	}
-	void OnWin(int stars)
+	void OnWin(int difficult)
 	{
 		// Waits 4.5 seconds after a win before starting the one-second fade-out.
 		Invoke ("StopMusicOnWin", 4.5f);

@@ -17,14 +17,14 @@ public class PulseButton : MonoBehaviour, IPointerDownHandler
 	Tweener.EaseType ease = Tweener.EaseType.EaseInOutSine;
 	float time = 0.6f;
 
-	float time02 = 1f;
+	float restTime = 1f;
 	WaitForSeconds waitForSecondsLonger;
 
 	void Awake ()
 	{
 		rectTransfrom = GetComponent<RectTransform>();
 
-		waitForSecondsLonger = new WaitForSeconds(time02);
+		waitForSecondsLonger = new WaitForSeconds(restTime);
 	}
 	
 	void OnEnable ()

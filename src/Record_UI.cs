@@ -23,8 +23,8 @@ public class Record_UI : MonoBehaviour
 		// than throwing.
 		player = go != null ? go.transform: new GameObject("Player").transform;
 
-		GameObject go02 = GameObject.FindWithTag("LevelEndPoint");
-		levelEnd = go02 != null ? go02.transform: new GameObject("LevelEndPoint").transform;
+		GameObject goEnd = GameObject.FindWithTag("LevelEndPoint");
+		levelEnd = goEnd != null ? goEnd.transform: new GameObject("LevelEndPoint").transform;
 
 		int loadLevel = SceneManager.GetActiveScene().buildIndex;
 		

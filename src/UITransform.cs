@@ -39,11 +39,8 @@ public class UITransform : MonoBehaviour {
 	public void Rotate(float time, Vector3 endRotateValue, Tweener.EaseType ease){
 		StartCoroutine (Rotate_Coroutine(time, endRotateValue, ease));
 	}
-	/// <summary>
-	/// startRotateValue is passed on and used as the end rotation.
-	/// </summary>
-	public void Rotate(RectTransform transform, float time, Vector3 startRotateValue, Tweener.EaseType ease){
-		StartCoroutine (Rotate_Coroutine(transform, time, startRotateValue, ease));
+	public void Rotate(RectTransform transform, float time, Vector3 endRotateValue, Tweener.EaseType ease){
+		StartCoroutine (Rotate_Coroutine(transform, time, endRotateValue, ease));
 	}
 	/// <summary>
 	/// LerpUnclamped lets eased values outside 0 to 1 overshoot. The end value set after the loop
