@@ -55,8 +55,8 @@ public class EndMenuShowScreens : MonoBehaviour
         buildIndex++;
 
         bool allowToLoad = true;
-        // Below build index 8 this loads the main menu and nothing else.
-        if (buildIndex < 8)
+        // Below the first level this loads the main menu and nothing else.
+        if (buildIndex < PlayerInfo.firstLevelBuildIndex)
         {
             LoadMainMenu();
             return;
